@@ -75,8 +75,7 @@ public class GameMainPage : GamePage
     private int currentPageIndex = 0;
 
     /// <summary>
-    /// Only these names are registered in Awake; a case in OnMessage whose name is missing here,
-    /// such as ON_BACK_PRESS, is reached only if it is delivered by some other route.
+    /// Only these names are registered in Awake; each case in OnMessage needs its name here.
     /// </summary>
     List<string> m_MessageList = new List<string>
     {
@@ -86,6 +85,7 @@ public class GameMainPage : GamePage
         "REWARDS_STARS_CHAGED",
         "LOGIN_GOOGLE_PLAY_FAILED",
         "SCROLL_TO_INDEX_PAGE",
+        "ON_BACK_PRESS",
     };
 
     public GameMainPage()
@@ -224,8 +224,8 @@ public class GameMainPage : GamePage
     }
     void RefreshVideo()
     {
-        // The label always shows 20, while OnFreeCoinsVideoClick grants 50 coins.
-        tex_watchVideoRewardCoins.text = 20.ToString();
+        // The label shows the 50 coins that OnFreeCoinsVideoClick grants.
+        tex_watchVideoRewardCoins.text = 50.ToString();
         int times = InitScript.GetFreeCoinsVideoTimesSomeday(System.DateTime.Now);
         tex_wathcVideoTimes.text = string.Format("{0}/{1}", times, MAX_WATCH_TIMES);
         // In the editor the video is treated as available so the flow can be tested without an ad.

@@ -1,0 +1,9 @@
+namespace FruitGarden
+{
+    public enum TaskType
+    {
+        PassLevel,
+        DestroyItem,
+        PurchaseTime,
+    }
+}
