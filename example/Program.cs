@@ -39,8 +39,8 @@ while ((line = Console.ReadLine()) != null)
                 break;
             case "show":
                 foreach (var root in new[] { "NormalRoot", "PopUpRoot" })
-                    if (GameObject.Find(root) != null)
-                        Show(GameObject.Find(root).transform, root);
+                    if (GameObject.Find(root) is GameObject found)
+                        Show(found.transform, root);
                 break;
             default:
                 Console.WriteLine("unknown: " + line);
