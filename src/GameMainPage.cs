@@ -19,7 +19,7 @@ public class GameMainPage : GamePage
     private HeadImage headImage;
     private Button btn_settings;
     private Button btn_freecoins;
-    private Text tex_wathcVideoTimes;
+    private Text tex_watchVideoTimes;
     private Text tex_watchVideoRewardCoins;
     private Button btn_watchVideo;
     private Transform btn_watchVideoTime;
@@ -109,7 +109,7 @@ public class GameMainPage : GamePage
 
         btn_watchVideo = transform.Find("MiddlePanel/Pages/Video/Frame/Button-watch").GetComponent<Button>();
         btn_watchVideoTime = transform.Find("MiddlePanel/Pages/Video/Frame/Button-remain");
-        tex_wathcVideoTimes = transform.Find("MiddlePanel/Pages/Video/Frame/remainTimes").GetComponent<Text>();
+        tex_watchVideoTimes = transform.Find("MiddlePanel/Pages/Video/Frame/remainTimes").GetComponent<Text>();
         tex_watchVideoRewardCoins = transform.Find("MiddlePanel/Pages/Video/Frame/content/Text").GetComponent<Text>();
         tex_watchVideoTime = btn_watchVideoTime.Find("Text").GetComponent<Text>();
         btn_watchVideo.onClick.AddListener(OnFreeCoinsVideoClick);
@@ -227,7 +227,7 @@ public class GameMainPage : GamePage
         // The label shows the 50 coins that OnFreeCoinsVideoClick grants.
         tex_watchVideoRewardCoins.text = 50.ToString();
         int times = InitScript.GetFreeCoinsVideoTimesSomeday(System.DateTime.Now);
-        tex_wathcVideoTimes.text = string.Format("{0}/{1}", times, MAX_WATCH_TIMES);
+        tex_watchVideoTimes.text = string.Format("{0}/{1}", times, MAX_WATCH_TIMES);
         // In the editor the video is treated as available so the flow can be tested without an ad.
         if (times < MAX_WATCH_TIMES && (ADState.hasVideo("main") || Application.isEditor))
         {
