@@ -152,15 +152,12 @@ public class GameMainPage : GamePage
         }
         else
         {
-            string today = System.DateTime.Now.ToShortDateString();
-            string yestoday = System.DateTime.Now.AddDays(-1).ToShortDateString();
             // The streak is updated once per calendar day: a launch yesterday extends it,
             // otherwise it resets.
             if (InitScript.IsContinueLoginRewardLaunch(System.DateTime.Now) == false)
             {
                 InitScript.SetContinueLoginRewardLaunch(System.DateTime.Now, true);
-                var result = InitScript.IsLaunchGameSomeday(System.DateTime.Now.AddDays(-1));
-                if (result == true)
+                if (InitScript.IsLaunchGameSomeday(System.DateTime.Now.AddDays(-1)))
                 {
                     InitScript.AddContinueLoginRewardDays();
                 }
@@ -205,8 +202,7 @@ public class GameMainPage : GamePage
     /// </summary>
     void RefreshFBObject()
     {
-        bool isLogin = FBAgent.main.IsLoginIn();
-        RefreshFBObject(isLogin);
+        RefreshFBObject(FBAgent.main.IsLoginIn());
     }
     void RefreshFBObject(bool isLogin)
     {
@@ -303,8 +299,7 @@ public class GameMainPage : GamePage
             AppFacade.Instance.GetManager<TapperEventManager>("TapperEventManager").TapperVideoTimes();
 
             // Starts a 15 minute cooldown from the moment of the click.
-            DateTime time = System.DateTime.Now.AddMinutes(15);
-            InitScript.SetNextCanWatchFreeCoinsTimes(time);
+            InitScript.SetNextCanWatchFreeCoinsTimes(System.DateTime.Now.AddMinutes(15));
             RefreshVideo();
         }
         else
